@@ -484,7 +484,7 @@ namespace LorleNor.SofaJpl
                     {
                         printDivide--;
                     }
-                    
+                    tpo.GetNextLine();
                 }
             }
         }
