@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LorleNor.SofaJpl;
 using Xunit;
 using static LorleNor.SofaJpl.JplEphemeris.Body;
@@ -51,6 +52,11 @@ public class EphemerisTests
 		Assert.Equal(Barycentric(Nutation, t, true)[0], nutation[1, 0], 1e-18);
 		Assert.Equal(0.0, nutation[0, 2]);
 
+		// The final epoch is served from the last record at Chebyshev time +1.
+		double last = T0 + Records * DaysPerRecord;
+		AssertReads(Moon, Sun, eph, last);
+		Assert.Equal(Barycentric(Nutation, last)[1], eph.Read(eph.LastEpoch, Nutation).ToArray()[0, 1], 1e-15);
+
 		Assert.Equal(Au, eph.GetConstant("AU"));
 		Assert.Equal(Au, eph.KmPerAu);
 		Assert.Equal(430.0, eph.Constants["DENUM"]);
@@ -91,9 +97,13 @@ public class EphemerisTests
 		var eph = new JplEphemeris(whole);
 		eph.TestEph(testpo);
 
-		File.WriteAllText(bad, lines + Line(T0 + 50, Mars, Sun, 1, Relative(Mars, Sun, T0 + 50)[0] / Au + 1e-12));
-		var e = Assert.Throws<Exception>(() => eph.TestEph(bad));
-		Assert.StartsWith("TESTPO failed", e.Message);
+		// Only the libration's third component has the loosened tolerance, not a planet's z.
+		foreach (var component in new[] { 1, 3 })
+		{
+			File.WriteAllText(bad, lines + Line(T0 + 50, Mars, Sun, component, Relative(Mars, Sun, T0 + 50)[component - 1] / Au + 1e-12));
+			var e = Assert.Throws<Exception>(() => eph.TestEph(bad));
+			Assert.StartsWith("TESTPO failed", e.Message);
+		}
 	}
 
 	static string Line(double jd, JplEphemeris.Body target, JplEphemeris.Body origin, int component, double value)
@@ -112,6 +122,14 @@ public class EphemerisTests
 		AssertReads(Moon, Sun, eph, T0 + 33);
 		AssertReads(Mars, Earth, eph, T0 + 95);
 		Assert.Throws<ArgumentOutOfRangeException>(() => eph.Read(new JulianDate(T0 + 10, 0), Mars, Sun));
+
+		// An end at the file's last epoch keeps the last record and no more.
+		var original = new JplEphemeris(whole);
+		JplEphemeris.Cut(whole, new JulianDate(T0 + 100, 0), original.LastEpoch, cut);
+		eph = new JplEphemeris(cut);
+		Assert.Equal(original.LastEpoch.ToDouble(), eph.LastEpoch.ToDouble());
+		Assert.Equal(original.Coefficients.Skip(3 * original.CoefficientsPerRecord), eph.Coefficients);
+		AssertReads(Mars, Earth, eph, T0 + Records * DaysPerRecord);
 		Assert.Throws<Exception>(() => JplEphemeris.Cut(whole, new JulianDate(T0 + 70, 0), new JulianDate(T0 + 40, 0), cut));
 		Assert.Throws<ArgumentOutOfRangeException>(() => JplEphemeris.Cut(whole, new JulianDate(T0 - 1, 0), new JulianDate(T0 + 40, 0), cut));
 	}

@@ -91,9 +91,9 @@ public class PlacesTests
 		Assert.Equal(v * Math.Sin(theta), Sofa.Sepp(astrometric, noDeflection), 1e-8);
 		Assert.True(Sofa.Sepp(earthV, noDeflection) < theta);
 
-		// The Sun's deflection, only when asked for: 2(GM/c^2)|E|/AU^2 tan(psi/2), psi the Sun-Earth-star elongation's supplement.
+		// The Sun's deflection, only when asked for: 2(GM/c^2)/|E| tan(psi/2), psi the Sun-Earth-star elongation's supplement.
 		var sunToEarth = Minus(earth, Barycentric(Sun, t));
-		double psi = Sofa.Sepp(astrometric, sunToEarth), k = 2 * muOverC2 * Sofa.Pm(sunToEarth) / (Au * Au);
+		double psi = Sofa.Sepp(astrometric, sunToEarth), k = 2 * muOverC2 / Sofa.Pm(sunToEarth);
 		var deflected = Xyz(star.GeocentricApparent(tdb));
 		Assert.Equal(k * Math.Tan(psi / 2), Sofa.Sepp(deflected, noDeflection), 1e-3 * k);
 		Assert.True(Sofa.Sepp(deflected, sunToEarth) < Sofa.Sepp(noDeflection, sunToEarth));
@@ -133,6 +133,15 @@ public class PlacesTests
 		var earthV = Barycentric(Earth, t, true);
 		var astrometric = Xyz(mars.GeocentricAstrometric(tdb));
 		Assert.Equal(Sofa.Pm(earthV) / cLight * Math.Sin(Sofa.Sepp(earthV, astrometric)), Sofa.Sepp(astrometric, Xyz(mars.GeocentricApparent(tdb, false))), 1e-8);
+
+		// The Sun's deflection of the light from Mars is SOFA's Ld, with |E| the Sun-observer distance in au.
+		double[] e = Relative(Earth, Sun, t), q = Relative(Mars, Sun, t - Sofa.Pm(astrometric) / cLight), p = new double[3], p1 = new double[3];
+		Sofa.Pn(astrometric, out _, p);
+		Sofa.Pn(q, out _, q);
+		Sofa.Pn(e, out double em, e);
+		Sofa.Ld(1, p, q, e, em / Au, 0, p1);
+		double deflection = Sofa.Sepp(p, p1);
+		Assert.Equal(deflection, Sofa.Sepp(Xyz(mars.GeocentricApparent(tdb)), Xyz(mars.GeocentricApparent(tdb, false))), 1e-3 * deflection);
 
 		var earth = new JplBody(Earth, eph, 1e-12);
 		var observer = new PVVector(new Vector(6378.0, 0, 0), new Vector());

@@ -373,7 +373,7 @@ namespace LorleNor.SofaJpl
             {
                 throw new ArgumentOutOfRangeException("tdb", "is outside the span of the file.");
             }
-            var jd = (int) Math.Floor(julianDate);
+            var jd = Math.Min((int) Math.Floor(julianDate), _lastJd - 1);
 
             var ibody = (int) body;
             if (ibody > _chebyFormat.GetUpperBound(1) || _chebyFormat[1, ibody] == 0)
@@ -465,7 +465,7 @@ namespace LorleNor.SofaJpl
                     var fromSofa = sofaValue[posOrVelPosition, posOrVelComponent];
 
                     var err = Math.Abs(fromSofa - fromTpo);
-                    if (target == (int) Body.Libration || component == 3)
+                    if (target == (int) Body.Libration && component == 3)
                     {
                         var deltaT = (tdbDate - referenceEpoch).ToDays();
                         err /= 1 + 100*Math.Abs(deltaT/365.25);
@@ -652,7 +652,7 @@ namespace LorleNor.SofaJpl
                     throw new ArgumentOutOfRangeException("end", "is outside the span of the file.");
                 }
                 var jd0 = (int) Math.Floor(d0) - firstJd;
-                var jd1 = (int) Math.Floor(d1) - firstJd;
+                var jd1 = Math.Min((int) Math.Floor(d1), lastJd - 1) - firstJd;
 
                 var record0 = jd0/daysPerRecord;
                 var record1 = jd1/daysPerRecord;

@@ -110,11 +110,11 @@ public abstract class SolarSystemBody : Body {
         var unitStarToEarth = starToEarth.Unit();
         var unitBodyToSun = Q.Unit();
         Vector deflectedStarToEarth;
-        var dContext = 2 * muOverC2 / (Ephemeris.KmPerAu*Ephemeris.KmPerAu);
+        var dContext = 2 * muOverC2;
         if (IsSun || !deflect) {
             deflectedStarToEarth = unitStarToEarth;
         } else {
-            deflectedStarToEarth = unitStarToEarth + dContext*E.Modulus()*(
+            deflectedStarToEarth = unitStarToEarth + dContext/E.Modulus()*(
                 unitStarToEarth.Dot(unitBodyToSun) * unitBodyToEarth -
                     unitBodyToEarth.Dot(unitStarToEarth) * unitBodyToSun)
                 / (1+unitBodyToSun.Dot(unitBodyToEarth))

@@ -135,7 +135,7 @@ public class Star : Body {
         Vector deflectedDir;
         if (deflect) {
             var deflection 
-                = 2 * muOverC2 * sunToEarth.Modulus()/(kmPerAu*kmPerAu)
+                = 2 * muOverC2 / sunToEarth.Modulus()
                   * (sunToEarthUnit - earthToStarUnit.Dot(sunToEarthUnit)*earthToStarUnit)
                   / (1 + earthToStarUnit.Dot(sunToEarthUnit));
             deflectedDir = earthToStarUnit + deflection;
