@@ -28,8 +28,7 @@ return 0;
 
 static void Print(string name, Vector place)
 {
-	var pv = new PVVector(place, new Vector()).ToArray();
-	Sofa.C2s(new[] { pv[0, 0], pv[0, 1], pv[0, 2] }, out double ra, out double dec);
+	Sofa.C2s(place.ToArray(), out double ra, out double dec);
 	int[] hmsf = new int[4], dmsf = new int[4];
 	Sofa.A2tf(3, Sofa.Anp(ra), out _, hmsf);
 	Sofa.A2af(2, dec, out char sign, dmsf);

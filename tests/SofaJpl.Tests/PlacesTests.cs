@@ -15,12 +15,6 @@ public class PlacesTests
 	static readonly double t = T0 + 50;
 	static readonly JulianDate tdb = new JulianDate(t, 0);
 
-	static double[] Xyz(Vector v)
-	{
-		var a = new PVVector(v, new Vector()).ToArray();
-		return new[] { a[0, 0], a[0, 1], a[0, 2] };
-	}
-
 	static double[] Minus(double[] p, double[] q)
 	{
 		return p.Select((x, k) => x - q[k]).ToArray();
@@ -61,7 +55,7 @@ public class PlacesTests
 	public void J8_HipparcosStarMovesByItsCatalogueRates()
 	{
 		var sirius = new HipparcosCatalog().GetStar("Sirius", eph);
-		var p0 = Xyz(sirius.Barycentric(sirius.CatalogEpoch).Position);
+		var p0 = sirius.Barycentric(sirius.CatalogEpoch).Position.ToArray();
 		Sofa.P2s(p0, out double ra, out double dec, out double r);
 		Assert.Equal(101.28854105 * Math.PI / 180, ra, 1e-14);
 		Assert.Equal(-16.71314306 * Math.PI / 180, dec, 1e-14);
@@ -69,7 +63,7 @@ public class PlacesTests
 
 		// Over a century the direction moves by the catalogue rate, toward the position angle of the motion.
 		double pmRa = -546.01, pmDec = -1223.08, years = 100;
-		var p1 = Xyz(sirius.Barycentric(new JulianDate(sirius.CatalogEpoch.ToDouble(), years * 365.25)).Position);
+		var p1 = sirius.Barycentric(new JulianDate(sirius.CatalogEpoch.ToDouble(), years * 365.25)).Position.ToArray();
 		Assert.Equal(Math.Atan(Math.Sqrt(pmRa * pmRa + pmDec * pmDec) * radPerMas * years), Sofa.Sepp(p0, p1), 1e-10);
 		Assert.Equal(Math.Atan2(pmRa, pmDec), Sofa.Pap(p0, p1), 1e-6);
 	}
@@ -80,13 +74,13 @@ public class PlacesTests
 		var star = new Star(tdb, 6.0, 20.0, 100.0, 0, 0, 0, eph, "test");
 		double d = Au / (100.0 * radPerMas), dec = 20.0 * Math.PI / 180;
 		double[] direction = { 0, Math.Cos(dec), Math.Sin(dec) }, earth = Barycentric(Earth, t), earthV = Barycentric(Earth, t, true);
-		var astrometric = Xyz(star.GeocentricAstrometric(tdb));
+		var astrometric = star.GeocentricAstrometric(tdb).ToArray();
 		AssertNear(Minus(direction.Select(x => x * d).ToArray(), earth), astrometric, 1.0);
-		AssertNear(Minus(direction.Select(x => x * d).ToArray(), Barycentric(Sun, t)), Xyz(star.Heliocentric(tdb).Position), 1.0);
-		AssertNear(earthV.Select(x => -x).ToArray(), Xyz(star.GeocentricGeometric(tdb).Velocity), 1e-9);
+		AssertNear(Minus(direction.Select(x => x * d).ToArray(), Barycentric(Sun, t)), star.Heliocentric(tdb).Position.ToArray(), 1.0);
+		AssertNear(earthV.Select(x => -x).ToArray(), star.GeocentricGeometric(tdb).Velocity.ToArray(), 1e-9);
 
 		// Aberration: the observer's velocity turns the direction by v/c sin(theta), to first order.
-		var noDeflection = Xyz(star.GeocentricApparent(tdb, false));
+		var noDeflection = star.GeocentricApparent(tdb, false).ToArray();
 		double v = Sofa.Pm(earthV) / cLight, theta = Sofa.Sepp(earthV, astrometric);
 		Assert.Equal(v * Math.Sin(theta), Sofa.Sepp(astrometric, noDeflection), 1e-8);
 		Assert.True(Sofa.Sepp(earthV, noDeflection) < theta);
@@ -94,18 +88,18 @@ public class PlacesTests
 		// The Sun's deflection, only when asked for: 2(GM/c^2)/|E| tan(psi/2), psi the Sun-Earth-star elongation's supplement.
 		var sunToEarth = Minus(earth, Barycentric(Sun, t));
 		double psi = Sofa.Sepp(astrometric, sunToEarth), k = 2 * muOverC2 / Sofa.Pm(sunToEarth);
-		var deflected = Xyz(star.GeocentricApparent(tdb));
+		var deflected = star.GeocentricApparent(tdb).ToArray();
 		Assert.Equal(k * Math.Tan(psi / 2), Sofa.Sepp(deflected, noDeflection), 1e-3 * k);
 		Assert.True(Sofa.Sepp(deflected, sunToEarth) < Sofa.Sepp(noDeflection, sunToEarth));
 
 		// An observer on the Earth adds its own place and velocity to the Earth's.
 		var observer = new PVVector(new Vector(6378.0, 0, 0), new Vector(0, 40000.0, 0));
 		var topocentric = Minus(astrometric, new[] { 6378.0, 0, 0 });
-		AssertNear(topocentric, Xyz(star.TopocentricAstrometric(tdb, observer.Position)), 1e-3);
-		AssertNear(topocentric, Xyz(star.TopocentricGeometric(tdb, observer).Position), 1e-3);
-		AssertNear(deflected, Xyz(star.TopocentricApparent(tdb, new PVVector())), 1e-3);
+		AssertNear(topocentric, star.TopocentricAstrometric(tdb, observer.Position).ToArray(), 1e-3);
+		AssertNear(topocentric, star.TopocentricGeometric(tdb, observer).Position.ToArray(), 1e-3);
+		AssertNear(deflected, star.TopocentricApparent(tdb, new PVVector()).ToArray(), 1e-3);
 		var observerV = new[] { earthV[0], earthV[1] + 40000.0, earthV[2] };
-		Assert.Equal(Sofa.Pm(observerV) / cLight * Math.Sin(Sofa.Sepp(observerV, topocentric)), Sofa.Sepp(topocentric, Xyz(star.TopocentricApparent(tdb, observer, false))), 1e-8);
+		Assert.Equal(Sofa.Pm(observerV) / cLight * Math.Sin(Sofa.Sepp(observerV, topocentric)), Sofa.Sepp(topocentric, star.TopocentricApparent(tdb, observer, false).ToArray()), 1e-8);
 	}
 
 	[Fact]
@@ -124,15 +118,15 @@ public class PlacesTests
 			double tau = 0;
 			for (int i = 0; i < 5; i++)
 				tau = Sofa.Pm(Minus(Barycentric(target, t - tau), Barycentric(Earth, t))) / cLight;
-			AssertNear(Minus(Barycentric(target, t - tau), Barycentric(Earth, t)), Xyz(body.GeocentricAstrometric(tdb)), 0.01);
+			AssertNear(Minus(Barycentric(target, t - tau), Barycentric(Earth, t)), body.GeocentricAstrometric(tdb).ToArray(), 0.01);
 		}
 
 		var sun = new JplBody(Sun, eph, 1e-12);
-		Assert.Equal(Xyz(sun.GeocentricApparent(tdb, true)), Xyz(sun.GeocentricApparent(tdb, false)));
-		Assert.NotEqual(Xyz(mars.GeocentricApparent(tdb)), Xyz(mars.GeocentricApparent(tdb, false)));
+		Assert.Equal(sun.GeocentricApparent(tdb, true).ToArray(), sun.GeocentricApparent(tdb, false).ToArray());
+		Assert.NotEqual(mars.GeocentricApparent(tdb).ToArray(), mars.GeocentricApparent(tdb, false).ToArray());
 		var earthV = Barycentric(Earth, t, true);
-		var astrometric = Xyz(mars.GeocentricAstrometric(tdb));
-		Assert.Equal(Sofa.Pm(earthV) / cLight * Math.Sin(Sofa.Sepp(earthV, astrometric)), Sofa.Sepp(astrometric, Xyz(mars.GeocentricApparent(tdb, false))), 1e-8);
+		var astrometric = mars.GeocentricAstrometric(tdb).ToArray();
+		Assert.Equal(Sofa.Pm(earthV) / cLight * Math.Sin(Sofa.Sepp(earthV, astrometric)), Sofa.Sepp(astrometric, mars.GeocentricApparent(tdb, false).ToArray()), 1e-8);
 
 		// The Sun's deflection of the light from Mars is SOFA's Ld, with |E| the Sun-observer distance in au.
 		double[] e = Relative(Earth, Sun, t), q = Relative(Mars, Sun, t - Sofa.Pm(astrometric) / cLight), p = new double[3], p1 = new double[3];
@@ -141,14 +135,14 @@ public class PlacesTests
 		Sofa.Pn(e, out double em, e);
 		Sofa.Ld(1, p, q, e, em / Au, 0, p1);
 		double deflection = Sofa.Sepp(p, p1);
-		Assert.Equal(deflection, Sofa.Sepp(Xyz(mars.GeocentricApparent(tdb)), Xyz(mars.GeocentricApparent(tdb, false))), 1e-3 * deflection);
+		Assert.Equal(deflection, Sofa.Sepp(mars.GeocentricApparent(tdb).ToArray(), mars.GeocentricApparent(tdb, false).ToArray()), 1e-3 * deflection);
 
 		var earth = new JplBody(Earth, eph, 1e-12);
 		var observer = new PVVector(new Vector(6378.0, 0, 0), new Vector());
-		Assert.Equal(new double[3], Xyz(earth.GeocentricAstrometric(tdb)));
-		Assert.Equal(new double[3], Xyz(earth.GeocentricApparent(tdb)));
-		Assert.Equal(new[] { -6378.0, 0, 0 }, Xyz(earth.TopocentricAstrometric(tdb, observer.Position)));
-		Assert.Equal(new[] { -6378.0, 0, 0 }, Xyz(earth.TopocentricApparent(tdb, observer)));
+		Assert.Equal(new double[3], earth.GeocentricAstrometric(tdb).ToArray());
+		Assert.Equal(new double[3], earth.GeocentricApparent(tdb).ToArray());
+		Assert.Equal(new[] { -6378.0, 0, 0 }, earth.TopocentricAstrometric(tdb, observer.Position).ToArray());
+		Assert.Equal(new[] { -6378.0, 0, 0 }, earth.TopocentricApparent(tdb, observer).ToArray());
 		Assert.Throws<ArgumentOutOfRangeException>(() => new JplBody(SolarSysBary, eph, 1e-12));
 	}
 }

@@ -44,6 +44,6 @@ public class Vector {
     public static Vector operator/ (Vector lhs, double rhs)
         { return new Vector(lhs._x/rhs, lhs._y/rhs, lhs._z/rhs); }
 
-    internal double[] ToArray() { return new[] { _x, _y, _z }; }
+    public double[] ToArray() { return new[] { _x, _y, _z }; }
 }
 }
