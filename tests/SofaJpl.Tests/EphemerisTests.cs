@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using LorleNor.SofaJpl;
@@ -67,6 +68,15 @@ public class EphemerisTests
 		Assert.Throws<ArgumentOutOfRangeException>(() => eph.Read(tdb, Nutation, Sun));
 		Assert.Throws<ArgumentOutOfRangeException>(() => eph.Read(tdb, Libration));
 		Assert.Throws<ArgumentOutOfRangeException>(() => eph.Read(tdb, Mars));
+
+		// A culture with a decimal comma and a group dot reads JPL's dot-decimal files the same.
+		var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		(culture.NumberFormat.NumberDecimalSeparator, culture.NumberFormat.NumberGroupSeparator) = (",", ".");
+		var current = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = culture;
+		try { JplEphemeris.AsciiToBinary(Path.Combine(dir, "whole.header"), Path.Combine(dir, "whole.asc"), Path.Combine(dir, "comma.bin")); }
+		finally { CultureInfo.CurrentCulture = current; }
+		Assert.Equal(File.ReadAllBytes(whole), File.ReadAllBytes(Path.Combine(dir, "comma.bin")));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -416,7 +417,7 @@ namespace LorleNor.SofaJpl
                     tpo.GetNextToken();
                     tpo.GetNextToken();
                     var token = tpo.GetNextToken();
-                    var tdbDate = new JulianDate(double.Parse(token), 0.0);
+                    var tdbDate = new JulianDate(double.Parse(token, CultureInfo.InvariantCulture), 0.0);
                     if (tdbDate < FirstEpoch || tdbDate >= LastEpoch)
                     {
                         tpo.GetNextLine();
@@ -972,7 +973,7 @@ namespace LorleNor.SofaJpl
                 var doubleString = GetNextToken();
                 doubleString = doubleString.Replace('D', 'E');
                 doubleString = doubleString.Replace('d', 'e');
-                return double.Parse(doubleString);
+                return double.Parse(doubleString, CultureInfo.InvariantCulture);
             }
 
             public int TokenCount

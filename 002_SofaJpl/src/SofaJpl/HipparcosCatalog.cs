@@ -87,7 +87,7 @@ public class HipparcosCatalog {
     /// <param name="filename">path to VOTable file</param>
     /// <param name="nameDictionary">dictionary object to be populated</param>
 	void readStarNames(string filename, Dictionary<string,int> nameDictionary) {
-		var reader = XmlReader.Create(filename);
+		using var reader = XmlReader.Create(filename);
 		goToVotableRow1(reader);
 		do { 
 			if (!reader.ReadToDescendant("TD")) throw new Exception("Failed to find designation <TD>.");
@@ -110,7 +110,7 @@ public class HipparcosCatalog {
     /// <param name="filename">path to VOTable file</param>
     /// <param name="dataDictionary">dictionary object to be populated</param>
     void readStarCat(string filename, Dictionary<int,HipparcosCatalogEntry> dataDictionary) {
-		var reader = XmlReader.Create(filename);
+		using var reader = XmlReader.Create(filename);
 		goToVotableRow1(reader);
 		do {
             if (!reader.ReadToDescendant("TD")) throw new Exception("Failed to find first <TD> in row.");
